@@ -1,0 +1,12 @@
+using UnityEngine;
+using UnityEngine.SceneManagement;
+
+namespace googleDino
+{
+    /// <summary>
+    /// Empty, so it adds no behaviour to the object it is attached to.
+    /// </summary>
+    public class LDRunAnim : MonoBehaviour
+    {
+    }
+}
