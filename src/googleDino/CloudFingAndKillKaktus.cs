@@ -132,7 +132,12 @@ namespace googleDino
         {
             GameObject LightningClone = Instantiate(lightning, new Vector2(-1.002f, 0.603f), new Quaternion(-61.8f, 0, -28.04f, 0));
             Achievements.DoSaveAchieve(NumOfAchiSix);
-            Invoke("touchMe.killEno", 0.4f);
+            Invoke("killEno", 0.4f);
+        }
+
+        void killEno()
+        {
+            touchMe.killEno();
         }
     }
 }
