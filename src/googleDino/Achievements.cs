@@ -152,6 +152,7 @@ namespace googleDino
 
             // Achievements 0 to 7 count as taken at any nonzero count. Achievement 8 needs a count
             // of at least 98.
+            allAchieveTaked = true;
             for (int i = 0; i < NumOfAcvieve.Length; i++)
             {
                 if (NumOfAcvieve[i] != 0 && i != 8)
