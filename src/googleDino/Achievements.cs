@@ -151,7 +151,7 @@ namespace googleDino
             NumOfAcvieve[8] = LifeIsPain;
 
             // Achievements 0 to 7 count as taken at any nonzero count. Achievement 8 needs a count
-            // of at least 98.
+            // of at least 99.
             allAchieveTaked = true;
             for (int i = 0; i < NumOfAcvieve.Length; i++)
             {
@@ -159,7 +159,7 @@ namespace googleDino
                 {
                     isAciveTaked[i] = true;
                 }
-                else if (i == 8 && NumOfAcvieve[i] >= 98)
+                else if (i == 8 && NumOfAcvieve[i] >= 99)
                 {
                     isAciveTaked[i] = true;
                 }

@@ -130,7 +130,7 @@ namespace googleDino
                 {
                     isAciveTaked[b] = true;
                 }
-                else if(b == 8 && NumOfAcvieve[b] >= 98)
+                else if(b == 8 && NumOfAcvieve[b] >= 99)
                 {
                     isAciveTaked[b] = true;
                 }
