@@ -114,7 +114,8 @@ namespace Tests
             Assert.Contains("text=\"Game Over\"", launch.Look("GameOver"));
             Assert.NotNull(launch.Look("Restart"));
             string score = launch.Look("Score");
-            Assert.Equal(score, launch.Do("wait 1") + launch.Look("Score"));
+            launch.Do("wait 1");
+            Assert.Equal(score, launch.Look("Score"));
             Assert.Equal(1, PlayerPrefsSafe.GetInt("LifeIsPain"));
             Assert.Null(launch.Look("Trophy"));
         }

@@ -20,9 +20,9 @@ namespace UnityEngine
         static string sceneToLoad;
         internal static AsyncOperation asyncLoad;
         static Dictionary<string, Action> scenes = new Dictionary<string, Action>();
-        static List<(double due, long order, Object owner, Action action)> pending = new List<(double, long, Object, Action)>();
-        static HashSet<Object> toDestroy = new HashSet<Object>(ReferenceEqualityComparer.Instance);
-        static List<(GameObject a, GameObject b)> contacts = new List<(GameObject, GameObject)>();
+        static readonly List<(double due, long order, Object owner, Action action)> pending = new List<(double, long, Object, Action)>();
+        static readonly HashSet<Object> toDestroy = new HashSet<Object>(ReferenceEqualityComparer.Instance);
+        static readonly List<(GameObject a, GameObject b)> contacts = new List<(GameObject, GameObject)>();
         static readonly Dictionary<(Type, string, Type), MethodInfo> methods = new Dictionary<(Type, string, Type), MethodInfo>();
 
         /// <summary>Host: called when an Animator gets a trigger, so that the host can play the clip.</summary>
@@ -35,11 +35,7 @@ namespace UnityEngine
         /// <summary>Host: a new start of the program, with its saved-data file and its scenes; loads the first.</summary>
         public static void Launch(string prefsPath, Dictionary<string, Action> sceneBuilders, string firstScene)
         {
-            foreach (GameObject go in objects) go.destroyed = true;
-            objects = new List<GameObject>();
-            pending = new List<(double, long, Object, Action)>();
-            toDestroy = new HashSet<Object>(ReferenceEqualityComparer.Instance);
-            contacts = new List<(GameObject, GameObject)>();
+            toDestroy.Clear();
             now = fixedNow = 0;
             Time.timeScale = 1f;
             Time.frameCount = 0;
@@ -73,7 +69,7 @@ namespace UnityEngine
                 fixedNow += Time.fixedDeltaTime;
                 Starts();
                 Each("FixedUpdate");
-                Rigidbody2D.Step(objects.Where(go => !go.destroyed && go.activeInHierarchy).ToArray());
+                Rigidbody2D.Step(Shown);
                 OnPhysicsStep?.Invoke();
                 foreach ((GameObject a, GameObject b) in contacts.ToArray())
                 {
@@ -121,7 +117,7 @@ namespace UnityEngine
                 }
             }
             toDestroy.Clear();
-            pending.RemoveAll(p => Object.IsNull(p.owner) || p.owner is Component c && Object.IsNull(c.gameObject));
+            pending.RemoveAll(p => Object.IsNull(p.owner));
             contacts.RemoveAll(p => p.a.destroyed || p.b.destroyed);
             if (asyncLoad != null && asyncLoad.allowSceneActivation)
             {
@@ -137,7 +133,7 @@ namespace UnityEngine
         /// <summary>Host: the two objects start touching: OnCollisionEnter2D on the scripts of each.</summary>
         public static void Touch(GameObject a, GameObject b)
         {
-            if (Touching(a, b) >= 0 || a == b) return;
+            if (Touching(a, b) >= 0 || ReferenceEquals(a, b)) return;
             contacts.Add((a, b));
             Send(a, "OnCollisionEnter2D", new Collision2D(b));
             Send(b, "OnCollisionEnter2D", new Collision2D(a));
@@ -167,7 +163,8 @@ namespace UnityEngine
             Console.WriteLine($"{e.GetType().Name}: {e.Message}" + (where == null ? "" : $" ({where})"));
         }
 
-        static int Touching(GameObject a, GameObject b) => contacts.FindIndex(p => p.a == a && p.b == b || p.a == b && p.b == a);
+        static int Touching(GameObject a, GameObject b) =>
+            contacts.FindIndex(p => ReferenceEquals(p.a, a) && ReferenceEquals(p.b, b) || ReferenceEquals(p.a, b) && ReferenceEquals(p.b, a));
 
         static void Send(GameObject go, string message, Collision2D collision)
         {
