@@ -276,10 +276,9 @@ namespace UnityEngine
 
         internal static T Find<T>() where T : Object
         {
-            foreach (GameObject go in objects.ToArray())
-                if (!go.destroyed && go.activeInHierarchy)
-                    foreach (Component c in go.components)
-                        if (c is T t && !c.destroyed) return t;
+            foreach (GameObject go in Shown)
+                foreach (Component c in go.components)
+                    if (c is T t && !c.destroyed) return t;
             return null;
         }
 
