@@ -1,5 +1,8 @@
+using System.Collections.Generic;
+using System.Reflection;
 using googleDino;
 using UnityEngine;
+using UnityEngine.Advertisements;
 using Xunit;
 
 namespace Tests
@@ -199,10 +202,12 @@ namespace Tests
         public void J13_TheSunAndTheMoonTurnTheDayAndTheMoonsPhases()
         {
             Launch launch = new Launch().Play();
+            Object.Instantiate(Object.FindObjectOfType<Rocks>().gameObject);
             Assert.True(Launch.Numbers(launch.Do("wait 0.5") + launch.Look("Sun"))[0] < 5.21f, "the sun moves");
             Assert.Contains("triggers=MtDtEtNt", launch.Until("Sky", "MtDtEtNt", 1.5f));
             Assert.Contains("sprite=Dsprite", launch.Until("Sky", "Dsprite", 1.1f));
             Assert.Contains("sprite=rock1D", launch.Do("wait 0.02") + launch.Look("Rock"));
+            Assert.Contains("sprite=rock1D", launch.Look("Rock(Clone)"));
             Assert.NotNull(launch.Until("Sky", "Esprite", 2));
             Assert.NotNull(launch.Until("Volcano", "VulkanoTrigger", 2));
             Assert.Contains("velocity=(-0.2, 0)", launch.Look("Moon"));
@@ -221,10 +226,14 @@ namespace Tests
             Launch launch = new Launch().Play();
             Object.FindObjectOfType<ScriptRainTime>().chanceOfRain = 100;
             Assert.NotNull(launch.Until("Cloud", "cloud", 1.5f));
-            string bolt = launch.Until("Lightning(Clone)", "scale", 4.1f);
+            launch.Do("wait 3.9", "put Cactus(Clone) 2 -1.014", "put CactusDuo(Clone) 2 -1.014");
+            string bolt = launch.Until("Lightning(Clone)", "scale", 0.2f);
             float[] at = Launch.Numbers(bolt);
             Assert.Equal(-0.007f, at[1]);
             Assert.True(at[3] > 1f, "the bolt reaches from the cloud to the cactus");
+            float[] cloud = Launch.Numbers(launch.Look("Cloud"));
+            double toCloud = -System.Math.Atan2(cloud[0] - at[0], cloud[1] - at[1]) * 180 / System.Math.PI;
+            Assert.Equal(System.Math.Clamp(toCloud, -60, 60), Object.FindObjectOfType<NewLightning>().transform.eulerAngles.z, 1);
             launch.Do("wait 0.1");
             Assert.Null(launch.Look("Lightning(Clone)"));
 
@@ -301,6 +310,17 @@ namespace Tests
             launch.Do("wait 2");
             launch.Hit("Hero");
             Assert.DoesNotContain("Showing Ad", launch.Do("click Restart"));
+            Assert.Contains("text=\"1\"", launch.Do("wait 0.05") + launch.Look("Score"));
+        }
+
+        [Fact]
+        public void J16_AnAdThatFailsToShowStillRestarts()
+        {
+            Launch launch = new Launch(() => PlayerPrefs.SetInt("keyForEnumOfAds", 4)).Play();
+            ((HashSet<string>)typeof(Advertisement).GetField("ready", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null)).Clear();
+            launch.Do("wait 2");
+            launch.Hit("Hero");
+            Assert.Contains("Error showing Ad Unit Interstitial_Android", launch.Do("click Restart"));
             Assert.Contains("text=\"1\"", launch.Do("wait 0.05") + launch.Look("Score"));
         }
 

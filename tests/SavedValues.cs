@@ -33,6 +33,8 @@ namespace Tests
             SafeInt kept = 41;
             Assert.Equal(41, (int)kept);
             Assert.Equal("41", kept.ToString());
+            Assert.True(kept.Equals((SafeInt)41));
+            Assert.False(kept.Equals(null));
         }
     }
 }

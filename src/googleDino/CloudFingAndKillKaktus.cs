@@ -103,12 +103,12 @@ namespace googleDino
                 part = 1.7375f;
             }
             float Angle = kaktusPosToX / kaktusToPosY;
-            Angle = Mathf.Tan(Angle);
+            Angle = Mathf.Atan(Angle);
             // 57.2958 converts radians to degrees.
             Angle *= 57.2958f;
             Angle = Mathf.Abs(Angle);
-            // Any angle above 6 degrees is replaced by 60.
-            if (Angle > 6)
+            // Any angle above 60 degrees is replaced by 60.
+            if (Angle > 60)
             {
                 Angle = 60;
             }
@@ -130,7 +130,7 @@ namespace googleDino
         }
         void IJumpedOnLightning()
         {
-            GameObject LightningClone = Instantiate(lightning, new Vector2(-1.002f, 0.603f), new Quaternion(-61.8f, 0, -28.04f, 0));
+            GameObject LightningClone = Instantiate(lightning, new Vector2(-1.002f, 0.603f), Quaternion.Euler(-61.8f, 0, -28.04f));
             Achievements.DoSaveAchieve(NumOfAchiSix);
             Invoke("killEno", 0.4f);
         }

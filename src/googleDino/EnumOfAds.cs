@@ -35,7 +35,7 @@ namespace googleDino
 
             if (adsEnum % 5 == 0 && !Achievements.allAchieveTaked)
             {
-                // Here the game resumes only when the ad completes and calls ReturnGame.
+                // Here the game resumes when the ad completes or fails to show and calls ReturnGame.
                 ads.ShowAd();
             }
             else

@@ -56,6 +56,7 @@ namespace googleDino
         public void OnUnityAdsShowFailure(string adUnitId, UnityAdsShowError error, string message)
         {
             Debug.Log($"Error showing Ad Unit {adUnitId}: {error.ToString()} - {message}");
+            enumOfAds.ReturnGame();
         }
 
         public void OnUnityAdsShowStart(string adUnitId) { }

@@ -21,9 +21,9 @@ namespace googleDino
         [SerializeField] private Sprite[] rock3;
 
         /// <summary>
-        /// Static, so every Rocks in the scene reads and advances the same stage counter.
+        /// Each Rocks keeps its own stage counter, so every rock in the scene follows the stage.
         /// </summary>
-        public static int stageOfDay = 0;
+        public int stageOfDay = 0;
         int preStageOfDay = 0;
         static Rocks instance;
 
@@ -66,9 +66,8 @@ namespace googleDino
             if (destroy != null)
             {
                 gameObject.transform.position = startPos;
-                // The upper bound is exclusive, so this gives 0 to 3. Type 3 has no case in
-                // electSprite, so the previous sprite stays.
-                NewRocks = UnityEngine.Random.Range(0, 4);
+                // The upper bound is exclusive, so this gives 0 to 2, one per rock type.
+                NewRocks = UnityEngine.Random.Range(0, 3);
                 electSprite();
 
                 float K = Scores.intScore % 1000;

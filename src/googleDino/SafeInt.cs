@@ -25,12 +25,12 @@ namespace googleDino
 
         public override bool Equals(object obj)
         {
-            return (int)this == (int)obj;
+            return obj is SafeInt other ? (int)this == (int)other : obj is int number && (int)this == number;
         }
 
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return ((int)this).GetHashCode();
         }
 
         public override string ToString()

@@ -31,7 +31,7 @@ namespace googleDino
                 // leave one and the last leaves none.
                 if (usingCount != 0)
                 {
-                    Instantiate(axeOnTheGround, vectorOfInstance, new Quaternion(0, 0, 0, 0));
+                    Instantiate(axeOnTheGround, vectorOfInstance, Quaternion.identity);
                 }
                 Destroy(gameObject);
 

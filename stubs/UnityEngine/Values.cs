@@ -30,6 +30,21 @@ namespace UnityEngine
         public float x, y, z, w;
         public Quaternion(float x, float y, float z, float w) { this.x = x; this.y = y; this.z = z; this.w = w; }
         public static Quaternion identity => new Quaternion(0f, 0f, 0f, 1f);
+
+        /// <summary>Turns z degrees round the z axis, then x round the x axis, then y round the y axis.</summary>
+        public static Quaternion Euler(float x, float y, float z) => Product(Product(Turn(0f, 1f, 0f, y), Turn(1f, 0f, 0f, x)), Turn(0f, 0f, 1f, z));
+
+        static Quaternion Turn(float ax, float ay, float az, float degrees)
+        {
+            float sin = (float)Math.Sin(degrees * Math.PI / 360.0);
+            return new Quaternion(ax * sin, ay * sin, az * sin, (float)Math.Cos(degrees * Math.PI / 360.0));
+        }
+
+        static Quaternion Product(Quaternion a, Quaternion b) => new Quaternion(
+            a.w * b.x + a.x * b.w + a.y * b.z - a.z * b.y,
+            a.w * b.y - a.x * b.z + a.y * b.w + a.z * b.x,
+            a.w * b.z + a.x * b.y - a.y * b.x + a.z * b.w,
+            a.w * b.w - a.x * b.x - a.y * b.y - a.z * b.z);
     }
 
     public struct Rect
@@ -58,7 +73,7 @@ namespace UnityEngine
     public static class Mathf
     {
         public static float Sqrt(float f) => (float)Math.Sqrt(f);
-        public static float Tan(float f) => (float)Math.Tan(f);
+        public static float Atan(float f) => (float)Math.Atan(f);
         public static float Abs(float f) => Math.Abs(f);
     }
 
